@@ -83,6 +83,6 @@ public class ProgressionManager : MonoBehaviour
 
     void Win()
     {
-
+        print("All signals collected. You win!");
     }
 }

@@ -17,7 +17,7 @@ public class Scene {
 
 	public Scene(int signals) {
 		Engine.LoadScene();
-		pole = new GameObject();
+		pole = new();
 		pole.AddComponent<MeshRenderer>();
 		poleBody = pole.AddComponent<Rigidbody2D>();
 		pole.AddComponent<PoleFX>();
@@ -44,7 +44,7 @@ public class Scene {
 		ocean.gameObject.AddComponent<FMODManager>().oceanEmitter = ocean;
 
 		rain = new GameObject().AddComponent<RainOrientation>();
-		rain.transform.rotation = Quaternion.Euler(new Vector3(0, 30, 0));
+		rain.transform.rotation = Quaternion.Euler(new(0, 30, 0));
 
 		signalManager = new GameObject().AddComponent<SignalManager>();
 		signalManager.transmitter = transmitter;
@@ -66,7 +66,7 @@ public class Scene {
 	}
 
 	GameObject Child(int height) {
-		GameObject child = new GameObject();
+		GameObject child = new();
 		child.transform.SetParent(pole.transform);
 		child.transform.position = height * Vector3.up;
 		return child;

@@ -9,10 +9,10 @@ public class PoleFX : MonoBehaviour {
 		rb2DComponent = GetComponent<Rigidbody2D>();
 	}
 
-	private void Update() {
+	private void FixedUpdate() {
 		if (currentWindzone != null) {
 			// Entering another zone replaces the held one.
-			rb2DComponent.AddForce(Vector3.right * currentWindzone.windIntensityMultiplier);
+			rb2DComponent.AddForce(Vector3.right * currentWindzone.windIntensityMultiplier * forceMultiplier);
 		}
 	}
 

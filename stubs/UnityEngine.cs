@@ -3,14 +3,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using static System.Reflection.BindingFlags;
 using static System.MathF;
 using Q = System.Numerics.Quaternion;
 
 namespace UnityEngine {
 	public class Object {
 		public string name;
-		public static GameObject Instantiate(GameObject original) => new GameObject { name = original.name + "(Clone)" };
+		public static GameObject Instantiate(GameObject original) => new() { name = original.name + "(Clone)" };
 	}
 
 	public class GameObject : Object {
@@ -19,7 +19,7 @@ namespace UnityEngine {
 		internal List<Component> components = [];
 
 		public GameObject() {
-			transform = new Transform { gameObject = this };
+			transform = new() { gameObject = this };
 		}
 
 		public T AddComponent<T>() where T : Component, new() {
@@ -48,7 +48,7 @@ namespace UnityEngine {
 
 	public class Transform : Component {
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.Euler(new Vector3());
+		public Quaternion rotation = Quaternion.Euler(new());
 		internal List<Transform> children = [];
 		public void SetParent(Transform parent) => parent.children.Add(this);
 	}
@@ -75,7 +75,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Call(object target, string methodName, params object[] args) =>
-			target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
+			target.GetType().GetMethod(methodName, Instance | Public | NonPublic)?.Invoke(target, args);
 
 		public static void Frame(float deltaTime) {
 			Time.deltaTime = deltaTime;
@@ -85,7 +85,10 @@ namespace UnityEngine {
 			scripts.AddRange(loaded);
 			loaded.ForEach(s => Call(s, "Awake"));
 			loaded.ForEach(s => Call(s, "OnEnable"));
-			// A coroutine started in this Update waits for the next frame.
+			while (Time.fixedTime < Time.time) {
+				Time.fixedTime += Time.fixedDeltaTime;
+				scripts.ForEach(s => Call(s, "FixedUpdate"));
+			}
 			IEnumerator[] waiting = [.. coroutines];
 			scripts.ForEach(s => Call(s, "Update"));
 			coroutines.RemoveAll(routine => waiting.Contains(routine) && !routine.MoveNext());
@@ -93,26 +96,25 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float deltaTime, time;
+		public static float deltaTime, time, fixedTime, fixedDeltaTime = 0.02f;
 	}
 
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
-		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-		public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
+		public static Vector3 right => new(1, 0, 0);
+		public static Vector3 up => new(0, 1, 0);
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
 		public static Vector3 operator *(float f, Vector3 a) => a * f;
 		public static float Distance(Vector3 a, Vector3 b) => new System.Numerics.Vector3(a.x - b.x, a.y - b.y, a.z - b.z).Length();
 	}
 
-	// Euler angles in degrees, applied z, then x, then y.
 	public struct Quaternion {
 		Q q;
-		public static Quaternion Euler(Vector3 e) => new Quaternion { q = Q.CreateFromYawPitchRoll(e.y * PI / 180, e.x * PI / 180, e.z * PI / 180) };
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new Quaternion { q = Q.Slerp(a.q, b.q, Math.Clamp(t, 0, 1)) };
-		public Vector3 eulerAngles => new Vector3(
+		public static Quaternion Euler(Vector3 e) => new() { q = Q.CreateFromYawPitchRoll(e.y * PI / 180, e.x * PI / 180, e.z * PI / 180) };
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => new() { q = Q.Slerp(a.q, b.q, Math.Clamp(t, 0, 1)) };
+		public Vector3 eulerAngles => new(
 			Degrees(Asin(Math.Clamp(2 * (q.W * q.X - q.Y * q.Z), -1, 1))),
 			Degrees(Atan2(2 * (q.W * q.Y + q.X * q.Z), 1 - 2 * (q.X * q.X + q.Y * q.Y))),
 			Degrees(Atan2(2 * (q.W * q.Z + q.X * q.Y), 1 - 2 * (q.X * q.X + q.Z * q.Z))));
@@ -125,7 +127,7 @@ namespace UnityEngine {
 
 	public class Rigidbody2D : Component {
 		public Vector3 velocity;
-		public void AddForce(Vector3 force) => velocity += force * Time.deltaTime;
+		public void AddForce(Vector3 force) => velocity += force * Time.fixedDeltaTime;
 	}
 
 	public class Collider2D : Component { }

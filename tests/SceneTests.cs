@@ -51,11 +51,12 @@ public class SceneTests {
 		Scene scene = new Scene(1);
 		Play(1);
 		Collider2D gust = scene.wind.circleColliderComponent;
+		scene.poleBody.GetComponent<PoleFX>().forceMultiplier = 2;
 		scene.pole.SendMessage("OnTriggerEnter2D", gust);
 		scene.pole.SendMessage("OnTriggerExit2D", new GameObject().AddComponent<Collider2D>());
 		Play(1);
 		float push = scene.poleBody.velocity.x;
-		Assert.True(push > 0);
+		Assert.InRange(push, 0.59f, 0.65f);
 		scene.pole.SendMessage("OnTriggerExit2D", gust);
 		Play(1);
 		Assert.Equal(push, scene.poleBody.velocity.x);

@@ -48,7 +48,7 @@ public class ProgressionManager : MonoBehaviour
         Progress(step);
 
         // Ocean intensity grows linearly, e.g. step 4 sends 1.5.
-        FMODManager.instance.OnSetOceanIntensity((float)step * .375f);
+        FMODManager.instance.OnSetOceanIntensity(step * .375f);
         print("intensity is " + (step * .375f));
 
         //Increase intensity of the ship's movement.
